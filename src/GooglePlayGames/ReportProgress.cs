@@ -1,0 +1,12 @@
+using System;
+using UnityEngine.SocialPlatforms;
+
+
+namespace GooglePlayGames {
+  using UnityEngine;
+
+  /// <summary>
+  /// Progress is a double; the callback receives a single bool result.
+  /// </summary>
+  internal delegate void ReportProgress(string id, double progress, Action<bool> callback);
+}

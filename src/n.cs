@@ -1,0 +1,8 @@
+using UnityEngine;
+
+
+/// <summary>
+/// This class declares no members and sits in the global namespace.
+/// </summary>
+class n {
+}
