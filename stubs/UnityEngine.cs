@@ -291,7 +291,7 @@ namespace UnityEngine
 		internal static string pendingLevel;
 		internal static double time;
 
-		// Removes the old scene's objects, builds the new one, then runs Awake and OnEnable on it.
+		// Removes the old scene's objects, builds the new one, then runs Awake, OnEnable and Start on it.
 		public static void Load(string name)
 		{
 			objects.Clear();
@@ -302,17 +302,25 @@ namespace UnityEngine
 			var built = objects.ToList();
 			built.ForEach(o => Call(o, "Awake"));
 			built.ForEach(o => Call(o, "OnEnable"));
+			Begin();
 		}
 
-		public static void Frame()
+		// The behaviours of the active objects, each started before its first Update.
+		static List<MonoBehaviour> Begin()
 		{
-			time += step;
 			var live = objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
 			foreach (var b in live.Where(b => !b.started))
 			{
 				b.started = true;
 				Call(b, "Start");
 			}
+			return live;
+		}
+
+		public static void Frame()
+		{
+			time += step;
+			var live = Begin();
 			foreach (string message in new[] { "Update", "FixedUpdate" })
 				foreach (var b in live.Where(b => b.gameObject.activeSelf))
 					Call(b, message);
@@ -363,7 +371,7 @@ namespace UnityEngine.UI
 
 	public class Image : Component
 	{
-		public Sprite sprite;
+		public Sprite sprite { get; set; }
 		Sprite shown;
 		public Sprite overrideSprite { get => shown ?? sprite; set => shown = value; }
 	}
