@@ -20,7 +20,7 @@ public class storeScript : MonoBehaviour {
 		gemBalance = GameObject.Find ("gembalance").GetComponent<Text> ();
 		timerText = GameObject.Find ("timerBal").GetComponent<Text> ();
 		if(ES2.Exists("crystalCount.es")){
-			gemBalance.text = "you have "+ES2.Load<int>("crystalCount.es?encrypt=true&password=SAVE_PASSWORD_PLACEHOLDER")+"";
+			gemBalance.text = "you have "+ES2.Load<int>("crystalCount.es?encrypt=true&password=SAVE_PASSWORD")+"";
 		}
 		else{
 			gemBalance.text = "you have "+0;
@@ -28,7 +28,7 @@ public class storeScript : MonoBehaviour {
 		if(ES2.Exists("timerCount.es")){
 			// Three timers are always added to the saved count, e.g. a saved 2 shows 5; no save
 			// shows 3.
-			timerText.text ="timers left : "+ (ES2.Load<int>("timerCount.es?encrypt=true&password=SAVE_PASSWORD_PLACEHOLDER")+3)+"";
+			timerText.text ="timers left : "+ (ES2.Load<int>("timerCount.es?encrypt=true&password=SAVE_PASSWORD")+3)+"";
 		}
 		else {
 			timerText.text ="timers left : "+ 3;
