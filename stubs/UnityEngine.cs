@@ -305,7 +305,7 @@ namespace UnityEngine
 			Begin();
 		}
 
-		// The behaviours of the active objects, each started before its first Update.
+		// The behaviours of the active objects, each started before its first Update or message.
 		static List<MonoBehaviour> Begin()
 		{
 			var live = objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
@@ -338,6 +338,7 @@ namespace UnityEngine
 			Time.frameCount++;
 			if (pendingLevel != null)
 				Load(pendingLevel);
+			Begin();
 		}
 
 		// Calls the method of that name, public or not, as Unity does; an exception is printed, not thrown.
