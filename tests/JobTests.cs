@@ -91,17 +91,16 @@ public class JobTests
 	public void SteeringSwitchesTheHeadingBetweenXAndZ()
 	{
 		Game.Level1();
-		Assert.Contains("PlayOneShot bubble", Game.Run("click turnRoller"));
-		bool alongZ = true;
-		foreach (string turn in new[] { "key UpArrow", "key UpArrow", "click turnRoller" })
+		bool alongZ = false;
+		foreach (string turn in new[] { "click turnRoller", "key UpArrow", "key UpArrow" })
 		{
+			Assert.Equal(turn.StartsWith("click"), Game.Run(turn).Contains("PlayOneShot bubble"));
+			alongZ = !alongZ;
 			Vector3 from = Game.At("road-roller");
 			Game.Run("wait 1");
 			Vector3 to = Game.At("road-roller");
 			Assert.InRange(alongZ ? to.z - from.z : to.x - from.x, 6.9f, 7.1f);
 			Assert.Equal(alongZ ? from.x : from.z, alongZ ? to.x : to.z, 3);
-			Game.Run(turn);
-			alongZ = !alongZ;
 		}
 	}
 
