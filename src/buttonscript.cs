@@ -47,7 +47,7 @@ public class buttonscript : MonoBehaviour {
 	public void challengeFriends(){
 
 		// On mobile, a relative name is saved under persistentDataPath, which is the path given to
-		// the intent below.
+		// the intent below as a file URI.
 		Application.CaptureScreenshot("Screenshot.png");
 
 		AndroidJavaClass intentClass = new AndroidJavaClass("android.content.Intent");
@@ -55,7 +55,7 @@ public class buttonscript : MonoBehaviour {
 		intentObject.Call<AndroidJavaObject>("setAction",intentClass.GetStatic<string>("ACTION_SEND"));
 
 		AndroidJavaClass uriClass = new AndroidJavaClass("android.net.Uri");
-		AndroidJavaObject uriObject = uriClass.CallStatic<AndroidJavaObject>("parse",Application.persistentDataPath+"/Screenshot.png");
+		AndroidJavaObject uriObject = uriClass.CallStatic<AndroidJavaObject>("parse","file://"+Application.persistentDataPath+"/Screenshot.png");
 
 		intentObject.Call<AndroidJavaObject>("putExtra",intentClass.GetStatic<string>("EXTRA_STREAM"),uriObject);
 		intentObject.Call<AndroidJavaObject>("putExtra",intentClass.GetStatic<string>("EXTRA_SUBJECT"),"Thamarasheri Churam Challenge");
