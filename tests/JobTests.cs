@@ -232,7 +232,7 @@ public class JobTests
 		string screenshot = Application.persistentDataPath + "/Screenshot.png";
 		Assert.Contains("CaptureScreenshot " + screenshot, shared);
 		Assert.Contains("setAction(android.content.Intent.ACTION_SEND)", shared);
-		Assert.Contains("putExtra(android.content.Intent.EXTRA_STREAM, android.net.Uri.parse(" + screenshot + "))", shared);
+		Assert.Contains("putExtra(android.content.Intent.EXTRA_STREAM, android.net.Uri.parse(file://" + screenshot + "))", shared);
 		Assert.Contains("putExtra(android.content.Intent.EXTRA_SUBJECT, ", shared);
 		Assert.Contains("putExtra(android.content.Intent.EXTRA_TEXT, ", shared);
 		Assert.Contains("setType(image/png)", shared);
