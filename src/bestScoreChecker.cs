@@ -59,6 +59,9 @@ public class bestScoreChecker : MonoBehaviour {
 		interstitial.Destroy ();
 		Application.Quit ();
 	}
+	void OnDestroy(){
+		interstitial.Destroy ();
+	}
 	void RequestInterstitial(){
 		string adunit = "INTERSTITIAL_AD_UNIT_ID";
 		interstitial = new InterstitialAd (adunit);

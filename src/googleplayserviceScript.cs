@@ -36,6 +36,9 @@ public class googleplayserviceScript : MonoBehaviour {
 	void RequestBanner() {
 		string adUnitId = "BANNER_AD_UNIT_ID";
 		
+		// The previous scene's banner is destroyed first, so only one is kept.
+		if (bannerView != null)
+			bannerView.Destroy();
 		// Create a banner at the bottom of the screen.
 		bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Bottom);
 		// Load a banner ad.
@@ -53,6 +56,8 @@ public class googleplayserviceScript : MonoBehaviour {
 	public static InterstitialAd interstitial;
 	private void RequestInterstitial() {
 		string adUnitId = "INTERSTITIAL_AD_UNIT_ID";
+		if (interstitial != null)
+			interstitial.Destroy();
 		interstitial = new InterstitialAd(adUnitId);
 		// Create an empty ad request.
 		AdRequest request = new AdRequest.Builder().Build();

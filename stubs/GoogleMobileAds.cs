@@ -29,6 +29,8 @@ namespace GoogleMobileAds.Api
 		public void LoadAd(AdRequest request) => client.LoadAd(request);
 
 		public void Hide() => client.HideBannerView();
+
+		public void Destroy() => client.DestroyBannerView();
 	}
 
 	public class InterstitialAd : IAdListener
@@ -85,7 +87,11 @@ namespace GoogleMobileAds.Common
 		public void CreateInterstitialAd(string adUnitId) => unit = adUnitId;
 		public void LoadAd(AdRequest request) => loadedFrame = Time.frameCount;
 		public bool IsLoaded() => loadedFrame >= 0 && Time.frameCount > loadedFrame;
-		public void DestroyInterstitial() => loadedFrame = -1;
+		public void DestroyInterstitial()
+		{
+			Console.WriteLine("Interstitial destroyed " + unit);
+			loadedFrame = -1;
+		}
 
 		public void ShowInterstitial()
 		{

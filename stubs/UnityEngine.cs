@@ -291,9 +291,10 @@ namespace UnityEngine
 		internal static string pendingLevel;
 		internal static double time;
 
-		// Removes the old scene's objects, builds the new one, then runs Awake, OnEnable and Start on it.
+		// Destroys the old scene's objects, builds the new one, then runs Awake, OnEnable and Start on it.
 		public static void Load(string name)
 		{
+			objects.ToList().ForEach(o => Call(o, "OnDestroy"));
 			objects.Clear();
 			invokes.Clear();
 			pendingLevel = null;

@@ -18,6 +18,8 @@ public class JobTests
 		Assert.IsType<PlayGamesPlatform>(Social.Active);
 		string help = Game.Run("click levelDecider", "key Escape");
 		Assert.Contains("Banner hidden", help);
+		Assert.Contains("Banner destroyed", help);
+		Assert.Contains("Interstitial destroyed", help);
 		Assert.True(googleplayserviceScript.interstitial.IsLoaded());
 		Assert.False(Engine.quit);
 		Game.Start();
@@ -193,8 +195,9 @@ public class JobTests
 		Game.Run("wait 2.5");
 		Game.Die();
 		Assert.Equal("2", Game.Text("thiscore"));
-		Game.Run("click restartgame");
+		string restart = Game.Run("click restartgame");
 		Assert.Equal("level1", Application.loadedLevelName);
+		Assert.Equal(2, restart.Split("Interstitial destroyed").Length - 1);
 		Game.Die();
 		Game.Run("click backToMain");
 		Assert.Equal("play", Application.loadedLevelName);
