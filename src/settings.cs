@@ -13,6 +13,8 @@ public class settings : MonoBehaviour
 	void Start()
 	{
 		button = GetComponent<Button>();
+		if (!soundenabled)
+			button.image.overrideSprite = sprite2;
 		
 	}
 	
