@@ -7,8 +7,8 @@ public class timerotate : MonoBehaviour {
 		player = GameObject.Find ("road-roller").transform;
 	}
 	
-	// Update is called once per frame
-	void Update () {
+	// FixedUpdate is called once per physics step, so the spin does not depend on the frame rate
+	void FixedUpdate () {
 		gameObject.transform.Rotate (0.0f, 4, 0.0f * Time.deltaTime);
 		// Only clones tagged coinchild are removed, once the roller is 9 units past.
 		if (player.position.x > gameObject.transform.position.x + 9 && this.gameObject.tag == "coinchild") {
