@@ -213,7 +213,7 @@ public class camerascript : MonoBehaviour {
 					upsmallobj.Spawn(new Vector3(previouspos.x+3f,previouspos.y,previouspos.z + 3.5f),upsmallobj.transform.rotation);
 					previouspos = new Vector3(previouspos.x+3f,previouspos.y,previouspos.z + 3.5f);
 				}
-				block = "upsmallXXX";
+				block = "upsmall";
 				coinchild = (GameObject) Instantiate(coin,new Vector3(previouspos.x,previouspos.y+1.9f,previouspos.z),coin.transform.rotation);
 				coinchild.tag = "coinchild";
 			}
