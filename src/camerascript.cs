@@ -39,8 +39,8 @@ public class camerascript : MonoBehaviour {
 	/// While true, rolls are 4..9 (Random.Range int upper bound is exclusive), so the first 13
 	/// seconds lay only straight and up pieces, never small up pieces.
 	/// </summary>
-	bool kunju = true;
-	float kunjucountdown = 13f;
+	bool warmup = true;
+	float warmupcountdown = 13f;
 
 	bool achievement1;
 	bool achievement2;
@@ -84,10 +84,10 @@ public class camerascript : MonoBehaviour {
 		scoretxt.text = camerascript.scoreplayer+"m";
 
 		//limit pathmaking
-		if (kunjucountdown > 0)
-			kunjucountdown -= Time.deltaTime;
+		if (warmupcountdown > 0)
+			warmupcountdown -= Time.deltaTime;
 		else
-			kunju = false;
+			warmup = false;
 		// Scoring stops once the roller has died.
 		if (!dead) {
 			if(pointscountdown > 0)
@@ -157,7 +157,7 @@ public class camerascript : MonoBehaviour {
 		// roller on x.
 		if (position.x + 14f > previouspos.x) {
 			int x; 
-			if(kunju)
+			if(warmup)
 				x = Random.Range(4,10);
 			else
 				x = Random.Range(0,10);
